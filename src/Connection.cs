@@ -12,7 +12,7 @@ using System.ServiceModel.Security;
 using System.Net;
 using System.Security.Principal;
 
-namespace Crm.Utilities.SolutionsDeploymentTool.UI
+namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 {
     /// <summary>
     /// Connection class used for CRM

@@ -1,0 +1,9 @@
+namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
+{
+    public enum ExportType
+    {
+        UnmanagedOnly,
+        ManagedOnly,
+        UnmanagedAndManaged
+    }
+}

@@ -1,0 +1,8 @@
+namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
+{
+    public enum ImportType
+    {
+        Managed,
+        Unmanaged
+    }
+}

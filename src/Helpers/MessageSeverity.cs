@@ -1,0 +1,10 @@
+namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
+{
+    public enum MessageSeverity
+    {
+        Information,
+        Success,
+        Warning,
+        Error
+    }
+}
