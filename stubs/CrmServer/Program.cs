@@ -141,11 +141,13 @@ namespace CrmServer
                 throw new InvalidOperationException(String.Format("No organization service at '{0}'.", path));
             }
 
-            if (org.Length == 0 || org.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || org.StartsWith(".") || !Directory.Exists(Path.Combine(DataFolder, org)))
+            // Organization names are not case-sensitive (a host name reaches here in lower case)
+            string folder = Directory.GetDirectories(DataFolder).FirstOrDefault(d => Path.GetFileName(d).Equals(org, StringComparison.OrdinalIgnoreCase));
+            if (folder == null)
             {
                 throw new InvalidOperationException(String.Format("The organization '{0}' does not exist.", org));
             }
-            return org;
+            return Path.GetFileName(folder);
         }
 
         private static OrganizationResponse Execute(string org, OrganizationRequest request)
