@@ -319,8 +319,9 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
             // Setting the property checks the matching radio button. This can raise
             // rbOrganization_CheckedChanged, which runs ToggleSourceMode before the target fields
-            // are filled.
-            SourceConnectionType = SourceConnection.SourceConnectionType;
+            // are filled. The source type is read from the target connection: the source one is
+            // not rebuilt nor saved in Directory mode.
+            SourceConnectionType = TargetConnection.SourceConnectionType;
 
             // UI - TargetServer
             tbCrmServerUrlTarget.Text = this.TargetConnection.ServerUrl;
@@ -335,7 +336,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
             // Update Timeout
             tbTimeout.Text = SourceConnection.ServiceTimeout.TotalMinutes.ToString();
-            tbExportFolder.Text = SourceConnection.SolutionsFolder;
+            tbExportFolder.Text = TargetConnection.SolutionsFolder;
 
             btDisconnect.Enabled = false;
 
@@ -573,16 +574,6 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 TargetConnection.Save(cbSavePassword.Checked);
             }
 
-            btStart.Enabled = false;
-            cbOperations.Enabled = false;
-
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
-            {
-                gbExportSettings.Enabled = false;
-            }
-            gbImportSettings.Enabled = false;
-            gbSolutions.Enabled = false;
-
             // Get Selected Solutions
             System.Collections.Generic.List<Entity> SolutionsToExport = new System.Collections.Generic.List<Entity>(lvSolutions.CheckedItems.Count);
 
@@ -594,10 +585,19 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 SolutionsToExport.Add(solution);
             }
 
-            // With nothing checked, no worker starts. Start, the operation list and the settings
-            // group boxes stay disabled until something else re-enables them.
+            // With nothing checked, no worker starts and the window stays as it is.
             if (SolutionsToExport.Count > 0)
             {
+                btStart.Enabled = false;
+                cbOperations.Enabled = false;
+
+                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                {
+                    gbExportSettings.Enabled = false;
+                }
+                gbImportSettings.Enabled = false;
+                gbSolutions.Enabled = false;
+
                 // Start the Asynchronous operation.
                 BackgroundWorker bw = new BackgroundWorker();
                 bw.WorkerReportsProgress = true;
@@ -645,7 +645,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 return;
             }
 
-            if (!rbManaged.Checked && !rbUnmanaged.Checked)
+            // Directory mode imports the listed .zip files as they are
+            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM && !rbManaged.Checked && !rbUnmanaged.Checked)
             {
                 MessageBox.Show("Please select an import type (managed or unmanaged) to continue.");
                 return;
@@ -654,8 +655,12 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             // If need to save the connection
             if (cbSaveConnInfo.Checked)
             {
-                SourceConnection.SolutionsFolder = tbExportFolder.Text;
-                SourceConnection.Save(cbSavePassword.Checked);
+                // Save Source Connection information if in CRM Mode
+                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                {
+                    SourceConnection.SolutionsFolder = tbExportFolder.Text;
+                    SourceConnection.Save(cbSavePassword.Checked);
+                }
                 TargetConnection.SolutionsFolder = tbExportFolder.Text;
                 TargetConnection.Save(cbSavePassword.Checked);
             }
@@ -806,8 +811,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
         private void SetFieldsAvailability()
         {
             // In Directory mode only Import is possible: the operation list is forced to index 1
-            // and locked. Both import-type radios are cleared, so ImportSolutions rejects the run
-            // until a type is chosen, even though the group box is disabled.
+            // and locked. Both import-type radios are cleared and the group box is disabled: the
+            // listed .zip files are imported as they are.
             if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory)
             {
                 cbOperations.SelectedIndex = 1;
@@ -984,7 +989,10 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 // Save connections infos
                 if (cbSaveConnInfo.Checked)
                 {
-                    SourceConnection.Save(cbSavePassword.Checked);
+                    if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                    {
+                        SourceConnection.Save(cbSavePassword.Checked);
+                    }
                     TargetConnection.Save(cbSavePassword.Checked);
                 }
 
@@ -1186,7 +1194,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                         Parameters, TargetConnection.GetOrganizationService());
 
                     // Publish After Import
-                    if (Result.Severity == MessageSeverity.Information && Parameters.PublishAfterImport)
+                    if (Result.Severity == MessageSeverity.Success && Parameters.PublishAfterImport)
                     {
                         Result = new ExecutionMessage(String.Format("Publishing Solution {0} ({1}/{2})", solutionName, currentSolutionIndex, progressBar.Maximum), MessageSeverity.Information);
                         worker.ReportProgress((i), Result);
@@ -1211,7 +1219,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                         Parameters, TargetConnection.GetOrganizationService());
 
                     // Publish After Import
-                    if (Result.Severity == MessageSeverity.Information && Parameters.PublishAfterImport)
+                    if (Result.Severity == MessageSeverity.Success && Parameters.PublishAfterImport)
                     {
                         Result = new ExecutionMessage(String.Format("Publishing Solution {0} ({1}/{2})", solutionName, currentSolutionIndex, progressBar.Maximum), MessageSeverity.Information);
                         worker.ReportProgress((i), Result);
