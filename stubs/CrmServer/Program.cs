@@ -61,9 +61,9 @@ namespace CrmServer
                     {
                         Serve(client.GetStream());
                     }
-                    catch (IOException ex)
+                    catch (Exception ex)
                     {
-                        Console.WriteLine("Connection dropped: {0}", ex.Message);
+                        Console.WriteLine("Request dropped: {0}", ex.Message);
                     }
                 }
             }
