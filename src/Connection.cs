@@ -128,8 +128,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 
             SourceConnectionType = sourceConnType;
 
-            CrmOrganizationService = GetOrganizationService();
             _isLoaded = true;
+            CrmOrganizationService = GetOrganizationService();
 
             if (saveConfig)
             {
@@ -241,7 +241,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
                     }
                     else
                     {
-                        ServiceTimeout = TimeSpan.FromMinutes(Int32.Parse(timeout.Value));
+                        ServiceTimeout = TimeSpan.FromMinutes(Double.Parse(timeout.Value));
                     }
                 }
                 XElement solutionsFolder = conn.Element(Constants.XML_SolutionFolder);

@@ -87,7 +87,12 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 tbTimeout.Text = "5";
             }
 
-            int TimeOut = System.Int32.Parse(tbTimeout.Text);
+            int TimeOut;
+            if (!System.Int32.TryParse(tbTimeout.Text, out TimeOut))
+            {
+                MessageBox.Show("You must enter the service timeout as a whole number of minutes.");
+                return;
+            }
 
             // In Directory mode no new source Connection is built, so SourceConnection keeps the
             // instance from InitializeForm or an earlier connect.
@@ -542,7 +547,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             {
                 return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.ADFS;
             }
-            else if (url.Contains(".dynamics.com"))
+            else if (url.ToLowerInvariant().Contains(".dynamics.com"))
             {
                 return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.CrmOnline;
             }
@@ -1081,9 +1086,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 if (Parameters.ExportTypeSetting == ExportType.ManagedOnly
                     || Parameters.ExportTypeSetting == ExportType.UnmanagedAndManaged)
                 {
-                    // With UnmanagedAndManaged both exports run. The managed result is overwritten
-                    // by the unmanaged one, so only the unmanaged outcome reaches the log line
-                    // below.
+                    // With UnmanagedAndManaged both exports run. A failed managed export keeps its
+                    // error over the unmanaged result, so it reaches the log line below.
                     Result = CrmSolutionsHelper.ExportCrmSolution(Parameters.Solutions[i],
                         Parameters,
                         true, SourceConnection.GetOrganizationService());
@@ -1092,7 +1096,11 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 if (Parameters.ExportTypeSetting == ExportType.UnmanagedOnly
                     || Parameters.ExportTypeSetting == ExportType.UnmanagedAndManaged)
                 {
-                    Result = CrmSolutionsHelper.ExportCrmSolution(Parameters.Solutions[i], Parameters, false, SourceConnection.GetOrganizationService());
+                    ExecutionMessage UnmanagedResult = CrmSolutionsHelper.ExportCrmSolution(Parameters.Solutions[i], Parameters, false, SourceConnection.GetOrganizationService());
+                    if (Result.Severity != MessageSeverity.Error)
+                    {
+                        Result = UnmanagedResult;
+                    }
                 }
 
                 Result.Text = string.Format("Exporting Solution {0} ({1}/{2}) : {3}", ((string)Parameters.Solutions[i][Constants.Solution_FriendlyName]).ToString(), (i + 1).ToString(), progressBar.Maximum, Result.Text);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Crm.Utilities.SolutionsDeploymentTool.UI.Helpers;
 using Xunit;
 
 namespace Crm.Utilities.SolutionsDeploymentTool.UI.Tests
@@ -35,6 +36,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Tests
                 form.Connect(_server.Url, "ListSource", "ListTarget");
 
                 Assert.Equal("Connected", form.Status);
+                Assert.NotNull(form.Get<Connection>("TargetConnection").CrmOrganizationService);
                 Assert.Equal(new[] { "Alpha Solution (1.0.0.0)", "Beta Solution (2.1.0.0)" },
                     form.Solutions.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
             }
@@ -79,6 +81,23 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Tests
                         manifest.Element("OrganizationSettings").Elements().Select(e => e.Name.LocalName).OrderBy(n => n));
                 }
                 Assert.Contains("Exporting Solution Alpha Solution (1/1) : Success", form.Messages);
+            }
+        }
+
+        [Fact]
+        public void ExportOfBothTypesShowsAFailedManagedExport()
+        {
+            CreateSourceOrganization("BothSource");
+            _server.CreateOrganization("BothTarget");
+            using (MainFormDriver form = new MainFormDriver())
+            {
+                form.Connect(_server.Url, "BothSource", "BothTarget");
+                Directory.CreateDirectory(Path.Combine(form.SolutionsFolder, "Alpha_1_0_0_0_managed.zip"));
+                form.Get<ComboBox>("cbExportType").SelectedIndex = 2;
+                form.Start(0, "Alpha");
+
+                Assert.True(File.Exists(Path.Combine(form.SolutionsFolder, "Alpha_1_0_0_0.zip")));
+                Assert.Contains("Exporting Solution Alpha Solution (1/1) : Error | ", form.Messages);
             }
         }
 

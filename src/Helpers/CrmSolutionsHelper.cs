@@ -135,7 +135,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
                     Environment.NewLine + "The Crm Log file has been saved at the following location : " +
                                    DownloadImportLogFile(fileLocation, importJobId, service);
 
-                return new ExecutionMessage(x.Message, MessageSeverity.Error);
+                return new ExecutionMessage(errorMessage, MessageSeverity.Error);
             }
 
             return new ExecutionMessage(String.Empty, MessageSeverity.Success);
