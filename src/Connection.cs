@@ -296,7 +296,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
                             String.Format("Security Error : {0}", ex.Message);
                     }
                 }
-                catch (FaultException<Microsoft.Xrm.Sdk.OrganizationServiceFault> ex)
+                catch (FaultException<OrganizationServiceFault> ex)
                 {
                     IsConnected = false;
                     message =
@@ -368,17 +368,17 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
                             if (!String.IsNullOrEmpty(UserLogin) && !String.IsNullOrEmpty(UserDomain))
                             {
                                 credentials.Windows.ClientCredential =
-                                    new System.Net.NetworkCredential(UserLogin, UserPassword, UserDomain);
+                                    new NetworkCredential(UserLogin, UserPassword, UserDomain);
                             }
                             else
                             {
                                 credentials.Windows.ClientCredential =
-                                    new System.Net.NetworkCredential(UserLogin, UserPassword);
+                                    new NetworkCredential(UserLogin, UserPassword);
                             }
                         }
                         else
                         {
-                            credentials.Windows.ClientCredential = System.Net.CredentialCache.DefaultNetworkCredentials;
+                            credentials.Windows.ClientCredential = CredentialCache.DefaultNetworkCredentials;
                         }
                         organizationService = new OrganizationServiceProxy(organizationUri, null, credentials, null);
                     }

@@ -3,6 +3,7 @@
 using Crm.Utilities.SolutionsDeploymentTool.UI.Helpers;
 using Microsoft.Xrm.Sdk;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -22,26 +23,26 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
         /// <summary>
         /// Source of the solutions, driven by the source type radio buttons
         /// </summary>
-        private Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType SourceConnectionType
+        private SourceType SourceConnectionType
         {
             get
             {
                 if (rbDirectory.Checked)
                 {
-                    return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory;
+                    return SourceType.Directory;
                 }
 
-                return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM;
+                return SourceType.CRM;
             }
             set
             {
                 switch (value)
                 {
-                    case Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM:
+                    case SourceType.CRM:
                         rbDirectory.Checked = false;
                         rbOrganization.Checked = true;
                         break;
-                    case Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory:
+                    case SourceType.Directory:
                         rbDirectory.Checked = true;
                         rbOrganization.Checked = false;
                         break;
@@ -88,7 +89,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             }
 
             int TimeOut;
-            if (!System.Int32.TryParse(tbTimeout.Text, out TimeOut))
+            if (!Int32.TryParse(tbTimeout.Text, out TimeOut))
             {
                 MessageBox.Show("You must enter the service timeout as a whole number of minutes.");
                 return;
@@ -96,9 +97,9 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
             // In Directory mode no new source Connection is built, so SourceConnection keeps the
             // instance from InitializeForm or an earlier connect.
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
-                SourceConnection = new Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.Connection(tbCrmServerUrlSource.Text,
+                SourceConnection = new Connection(tbCrmServerUrlSource.Text,
                     tbOrgNameSource.Text,
                     tbDomainSource.Text,
                     tbUsernameSource.Text,
@@ -112,7 +113,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     cbSavePassword.Checked);
             }
 
-            TargetConnection = new Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.Connection(tbCrmServerUrlTarget.Text,
+            TargetConnection = new Connection(tbCrmServerUrlTarget.Text,
                 tbOrgNameTarget.Text,
                 tbDomainTarget.Text,
                 tbUsernameTarget.Text,
@@ -141,7 +142,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
         private void btLoadSolutions_Click(object sender, EventArgs e)
         {
             // Empty the Listview
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 // In CRM mode, a missing connection starts the async connect, but this handler
                 // continues at once and queries the source before the test finishes.
@@ -170,7 +171,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     }
                 }
             }
-            else if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory)
+            else if (SourceConnectionType == SourceType.Directory)
             {
                 string[] filesList = Directory.GetFiles(tbExportFolder.Text);
                 lvSolutions.Items.Clear();
@@ -199,7 +200,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             this.SourceConnection.IsConnected = false;
             this.TargetConnection.IsConnected = false;
 
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 // Export settings are disabled only in CRM mode, because Directory mode already
                 // keeps them disabled.
@@ -307,8 +308,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
         private void InitializeForm()
         {
-            this.SourceConnection = new Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.Connection(false);
-            this.TargetConnection = new Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.Connection(true);
+            this.SourceConnection = new Connection(false);
+            this.TargetConnection = new Connection(true);
 
             // UI - SourceServer
             tbCrmServerUrlSource.Text = this.SourceConnection.ServerUrl;
@@ -317,7 +318,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             tbDomainSource.Text = this.SourceConnection.UserDomain;
             tbPasswordSource.Text = this.SourceConnection.UserPassword;
 
-            if (SourceConnection.ConnectionMode == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.ADFS)
+            if (SourceConnection.ConnectionMode == ConnectionType.ADFS)
             {
                 cbADFSorIFDSource.Checked = true;
             }
@@ -334,7 +335,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             tbUsernameTarget.Text = this.TargetConnection.UserLogin;
             tbDomainTarget.Text = this.TargetConnection.UserDomain;
             tbPasswordTarget.Text = this.TargetConnection.UserPassword;
-            if (TargetConnection.ConnectionMode == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.ADFS)
+            if (TargetConnection.ConnectionMode == ConnectionType.ADFS)
             {
                 cbADFSorIFDTarget.Checked = true;
             }
@@ -345,7 +346,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
             btDisconnect.Enabled = false;
 
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 gbExportSettings.Enabled = false;
             }
@@ -358,7 +359,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
         private bool ValidateConnectionsParameters()
         {
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM) // CRM Server
+            if (SourceConnectionType == SourceType.CRM) // CRM Server
             {
                 // ===== Tests Source Url/Org Name
                 // CRM Server Url is mandatory
@@ -414,7 +415,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     return false;
                 }
             }
-            else if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory)
+            else if (SourceConnectionType == SourceType.Directory)
             {
                 // A missing folder is reported here without offering to create it. btConnect_Click
                 // offers creation later, after these checks pass.
@@ -526,7 +527,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             }
         }
 
-        private Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType GetConnectionType(bool source)
+        private ConnectionType GetConnectionType(bool source)
         {
             bool isAdfs = false;
             string url = "";
@@ -545,15 +546,15 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             // still yields ADFS.
             if (isAdfs)
             {
-                return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.ADFS;
+                return ConnectionType.ADFS;
             }
             else if (url.ToLowerInvariant().Contains(".dynamics.com"))
             {
-                return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.CrmOnline;
+                return ConnectionType.CrmOnline;
             }
             else
             {
-                return Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ConnectionType.Default;
+                return ConnectionType.Default;
             }
         }
 
@@ -569,7 +570,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             if (cbSaveConnInfo.Checked)
             {
                 // Save Source Connection information if in CRM Mode
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     SourceConnection.SolutionsFolder = tbExportFolder.Text;
                     SourceConnection.Save(cbSavePassword.Checked);
@@ -580,7 +581,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             }
 
             // Get Selected Solutions
-            System.Collections.Generic.List<Entity> SolutionsToExport = new System.Collections.Generic.List<Entity>(lvSolutions.CheckedItems.Count);
+            List<Entity> SolutionsToExport = new List<Entity>(lvSolutions.CheckedItems.Count);
 
             for (int i = 0; i < lvSolutions.CheckedItems.Count; i++)
             {
@@ -596,7 +597,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 btStart.Enabled = false;
                 cbOperations.Enabled = false;
 
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     gbExportSettings.Enabled = false;
                 }
@@ -613,7 +614,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 // Prepare the parameters for the export operation
                 ExportSettings Parameters = new ExportSettings(SolutionsToExport,
                     tbExportFolder.Text,
-                    (Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.ExportType)cbExportType.SelectedIndex,
+                    (ExportType)cbExportType.SelectedIndex,
                     cbAutoNumbering.Checked,
                     cbCalendar.Checked,
                     cbCustomization.Checked,
@@ -651,7 +652,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             }
 
             // Directory mode imports the listed .zip files as they are
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM && !rbManaged.Checked && !rbUnmanaged.Checked)
+            if (SourceConnectionType == SourceType.CRM && !rbManaged.Checked && !rbUnmanaged.Checked)
             {
                 MessageBox.Show("Please select an import type (managed or unmanaged) to continue.");
                 return;
@@ -661,7 +662,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             if (cbSaveConnInfo.Checked)
             {
                 // Save Source Connection information if in CRM Mode
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     SourceConnection.SolutionsFolder = tbExportFolder.Text;
                     SourceConnection.Save(cbSavePassword.Checked);
@@ -673,7 +674,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             btStart.Enabled = false;
             cbOperations.Enabled = false;
 
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 gbExportSettings.Enabled = false;
             }
@@ -681,14 +682,14 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             gbSolutions.Enabled = false;
 
             // Get Selected Solutions
-            System.Collections.Generic.List<Entity> SolutionsEntitiesToImport = new System.Collections.Generic.List<Entity>(lvSolutions.CheckedItems.Count);
-            System.Collections.Generic.List<string> listSolutionsFileToImport = new System.Collections.Generic.List<string>(lvSolutions.CheckedItems.Count);
+            List<Entity> SolutionsEntitiesToImport = new List<Entity>(lvSolutions.CheckedItems.Count);
+            List<string> listSolutionsFileToImport = new List<string>(lvSolutions.CheckedItems.Count);
             for (int i = 0; i < lvSolutions.CheckedItems.Count; i++)
             {
                 // In CRM mode each Tag holds the solution Entity. In Directory mode it holds the
                 // full .zip path set by btLoadSolutions_Click. The cast must match the current
                 // source type.
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     ListViewItem item = lvSolutions.CheckedItems[i];
                     Entity solution = (Entity)item.Tag;
@@ -751,7 +752,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 btStart.Enabled = false;
                 cbOperations.Enabled = false;
 
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     gbExportSettings.Enabled = false;
                 }
@@ -778,7 +779,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 btStart.Enabled = true;
                 cbOperations.Enabled = true;
 
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     gbExportSettings.Enabled = true;
                     gbImportType.Enabled = true;
@@ -791,7 +792,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
         private void ToggleSourceMode()
         {
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 tbCrmServerUrlSource.Enabled = true;
                 tbDomainSource.Enabled = true;
@@ -800,7 +801,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 tbUsernameSource.Enabled = true;
                 cbADFSorIFDSource.Enabled = true;
             }
-            else if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory)
+            else if (SourceConnectionType == SourceType.Directory)
             {
                 tbCrmServerUrlSource.Enabled = false;
                 tbDomainSource.Enabled = false;
@@ -818,7 +819,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             // In Directory mode only Import is possible: the operation list is forced to index 1
             // and locked. Both import-type radios are cleared and the group box is disabled: the
             // listed .zip files are imported as they are.
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory)
+            if (SourceConnectionType == SourceType.Directory)
             {
                 cbOperations.SelectedIndex = 1;
                 cbOperations.Enabled = false;
@@ -931,7 +932,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
         private void bw_TestConnectionsCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 if (SourceConnection.IsConnected)
                 {
@@ -953,7 +954,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 StringBuilder builder = new StringBuilder();
                 builder.Append("Not Connected");
 
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     if (!SourceConnection.IsConnected)
                     {
@@ -975,8 +976,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 groupBoxParameters.Enabled = true;
             }
 
-            else if (((SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM && SourceConnection.IsConnected)
-                || SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.Directory) && TargetConnection.IsConnected)
+            else if (((SourceConnectionType == SourceType.CRM && SourceConnection.IsConnected)
+                || SourceConnectionType == SourceType.Directory) && TargetConnection.IsConnected)
             {
                 lblConnectionStatus.Text = "Connected";
                 lblConnectionStatus.ForeColor = Color.Green;
@@ -994,7 +995,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 // Save connections infos
                 if (cbSaveConnInfo.Checked)
                 {
-                    if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                    if (SourceConnectionType == SourceType.CRM)
                     {
                         SourceConnection.Save(cbSavePassword.Checked);
                     }
@@ -1027,7 +1028,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             string result = string.Empty;
 
             // Test Source Connection
-            if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+            if (SourceConnectionType == SourceType.CRM)
             {
                 resultSourceConnection = SourceConnection.TestConnection();
                 if (!resultSourceConnection.Equals(Constants.Message_Success))
@@ -1190,7 +1191,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
                 var currentSolutionIndex = i + 1;
                 string solutionName = string.Empty;
-                if (SourceConnectionType == Crm.Utilities.SolutionsDeploymentTool.UI.Helpers.SourceType.CRM)
+                if (SourceConnectionType == SourceType.CRM)
                 {
                     solutionName = ((string)Parameters.SolutionsEntities[i][Constants.Solution_FriendlyName]).ToString();
                     Result = new ExecutionMessage(string.Format("Importing Solution {0} ({1}/{2})", solutionName, currentSolutionIndex, progressBar.Maximum), MessageSeverity.Information);
@@ -1219,7 +1220,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 {
                     // Directory mode labels each solution by its file name, including the .zip
                     // extension.
-                    solutionName = System.IO.Path.GetFileName(Parameters.SolutionFiles[i]);
+                    solutionName = Path.GetFileName(Parameters.SolutionFiles[i]);
                     Result = new ExecutionMessage(string.Format("Importing Solution {0} ({1}/{2})", solutionName, currentSolutionIndex, progressBar.Maximum), MessageSeverity.Information);
                     worker.ReportProgress((i), Result);
 
