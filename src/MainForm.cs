@@ -163,7 +163,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     {
                         // The list text is "FriendlyName (Version)". The casts throw if either
                         // attribute is missing from the returned Entity.
-                        string text = string.Format("{0} ({1})", ((string)_solution[Constants.Solution_FriendlyName]).ToString(), ((string)_solution[Constants.Solution_Version]).ToString());
+                        string text = string.Format("{0} ({1})", (string)_solution[Constants.Solution_FriendlyName], (string)_solution[Constants.Solution_Version]);
 
                         ListViewItem item = new ListViewItem(text);
                         item.Tag = _solution;
@@ -399,7 +399,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 // URL must be well-formed
                 try
                 {
-                    Uri CurrentCrmServerUrl = new Uri(tbCrmServerUrlSource.Text);
+                    new Uri(tbCrmServerUrlSource.Text);
                 }
                 catch
                 {
@@ -464,7 +464,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             // URL must be well-formed
             try
             {
-                Uri CurrentCrmServerUrl = new Uri(tbCrmServerUrlTarget.Text);
+                new Uri(tbCrmServerUrlTarget.Text);
             }
             catch
             {
@@ -1076,11 +1076,11 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     return;
                 }
 
-                string SolutionToExport = ((string)Parameters.Solutions[i][Constants.Solution_FriendlyName]).ToString();
+                string SolutionToExport = (string)Parameters.Solutions[i][Constants.Solution_FriendlyName];
                 // progressBar.Maximum is read from the worker thread. It is the value set in
                 // ExportSolutions before RunWorkerAsync, so for 4 solutions the text reads "(1/4)"
                 // to "(4/4)".
-                ExecutionMessage Result = new ExecutionMessage(string.Format("Exporting Solution {0} ({1}/{2})", SolutionToExport, (i + 1).ToString(), progressBar.Maximum));
+                ExecutionMessage Result = new ExecutionMessage(string.Format("Exporting Solution {0} ({1}/{2})", SolutionToExport, i + 1, progressBar.Maximum));
                 worker.ReportProgress((i), Result);
 
                 // Managed Export
@@ -1104,7 +1104,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     }
                 }
 
-                Result.Text = string.Format("Exporting Solution {0} ({1}/{2}) : {3}", ((string)Parameters.Solutions[i][Constants.Solution_FriendlyName]).ToString(), (i + 1).ToString(), progressBar.Maximum, Result.Text);
+                Result.Text = string.Format("Exporting Solution {0} ({1}/{2}) : {3}", SolutionToExport, i + 1, progressBar.Maximum, Result.Text);
                 worker.ReportProgress((i + 1), Result);
             }
         }
@@ -1193,7 +1193,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                 string solutionName = string.Empty;
                 if (SourceConnectionType == SourceType.CRM)
                 {
-                    solutionName = ((string)Parameters.SolutionsEntities[i][Constants.Solution_FriendlyName]).ToString();
+                    solutionName = (string)Parameters.SolutionsEntities[i][Constants.Solution_FriendlyName];
                     Result = new ExecutionMessage(string.Format("Importing Solution {0} ({1}/{2})", solutionName, currentSolutionIndex, progressBar.Maximum), MessageSeverity.Information);
                     // Progress stays at i during the import and publish steps. It moves to i + 1
                     // only in the final report at the bottom of the loop.

@@ -24,10 +24,8 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
             TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
             MemoryStream ms = new MemoryStream();
 
-            byte[] key = TRIPLE_DES_KEY;
-            byte[] iv = TRIPLE_DES_IV;
 
-            CryptoStream encStream = new CryptoStream(ms, des.CreateEncryptor(key, iv), CryptoStreamMode.Write);
+            CryptoStream encStream = new CryptoStream(ms, des.CreateEncryptor(TRIPLE_DES_KEY, TRIPLE_DES_IV), CryptoStreamMode.Write);
             StreamWriter sw = new StreamWriter(encStream);
 
             sw.Write(value);
@@ -49,13 +47,11 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         public static string TripleDESDecrypt(string value)
         {
             TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
-            byte[] key = TRIPLE_DES_KEY;
-            byte[] iv = TRIPLE_DES_IV;
 
             byte[] buffer = Convert.FromBase64String(value);
 
             MemoryStream ms = new MemoryStream(buffer);
-            CryptoStream decStream = new CryptoStream(ms, des.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+            CryptoStream decStream = new CryptoStream(ms, des.CreateDecryptor(TRIPLE_DES_KEY, TRIPLE_DES_IV), CryptoStreamMode.Read);
             StreamReader sr = new StreamReader(decStream);
             return sr.ReadToEnd();
         }
