@@ -51,20 +51,20 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         {
             try
             {
-                var version = solution.Attributes["version"].ToString().Replace('.', '_');
+                var version = solution.Attributes[Constants.Solution_Version].ToString().Replace('.', '_');
                 string solutionfilename;
                 if (exportAsManaged)
                 {
-                    solutionfilename = solution["uniquename"] + "_" + version + "_managed.zip";
+                    solutionfilename = solution[Constants.Solution_UniqueName] + "_" + version + "_managed.zip";
                 }
                 else
                 {
-                    solutionfilename = solution["uniquename"] + "_" + version + ".zip";
+                    solutionfilename = solution[Constants.Solution_UniqueName] + "_" + version + ".zip";
                 }
 
                 ExportSolutionRequest request = new ExportSolutionRequest();
                 request.Managed = exportAsManaged;
-                request.SolutionName = solution["uniquename"].ToString();
+                request.SolutionName = solution[Constants.Solution_UniqueName].ToString();
                 request.RequestId = Guid.NewGuid();
 
                 request.ExportAutoNumberingSettings = settings.ExportAutoNumberingSettings;
@@ -164,15 +164,15 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 
         private static String FindMachingSolutionFile(Entity solution, String solutionsFolder, ImportType importType)
         {
-            var version = solution.Attributes["version"].ToString().Replace('.', '_');
+            var version = solution.Attributes[Constants.Solution_Version].ToString().Replace('.', '_');
             String solutionfilename;
             if (importType == ImportType.Managed)
             {
-                solutionfilename = solution["uniquename"] + "_" + version + "_managed.zip";
+                solutionfilename = solution[Constants.Solution_UniqueName] + "_" + version + "_managed.zip";
             }
             else
             {
-                solutionfilename = solution["uniquename"] + "_" + version + ".zip";
+                solutionfilename = solution[Constants.Solution_UniqueName] + "_" + version + ".zip";
             }
 
             solutionfilename = solutionsFolder + solutionfilename;
