@@ -47,7 +47,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         public String OrgName { get; set; }
 
         /// <summary>
-        /// Gets or sets the User's Domin
+        /// Gets or sets the User's Domain
         /// </summary>
         public String UserDomain { get; set; }
 
@@ -90,7 +90,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         }
 
         /// <summary>
-        /// Gets or sets the Timepsan of the serivce
+        /// Gets or sets the Timespan of the service
         /// </summary>
         public TimeSpan ServiceTimeout { get; set; }
 
@@ -168,7 +168,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
             conn.Add(pwd);
             XElement time = new XElement(Constants.XML_Timeout); time.SetValue(ServiceTimeout.TotalMinutes.ToString()); conn.Add(time);
             XElement sourceConnType = new XElement(Constants.XML_SourceConnectionType); sourceConnType.SetValue(SourceConnectionType.ToString()); conn.Add(sourceConnType);
-            XElement solutionsfoldr = new XElement(Constants.XML_SolutionFolder); solutionsfoldr.SetValue(SolutionsFolder); conn.Add(solutionsfoldr);
+            XElement solutionsFolder = new XElement(Constants.XML_SolutionFolder); solutionsFolder.SetValue(SolutionsFolder); conn.Add(solutionsFolder);
             XElement type = new XElement(Constants.XML_ConnType); type.SetValue(ConnectionMode.ToString()); conn.Add(type);
 
             if (IsTarget)
@@ -227,9 +227,9 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
                 XElement sourceType = conn.Element(Constants.XML_SourceConnectionType);
                 if (sourceType != null && !String.IsNullOrEmpty(sourceType.Value))
                 {
-                    SourceType parsedConnType = SourceType.CRM;
-                    Enum.TryParse<SourceType>(sourceType.Value, out parsedConnType);
-                    SourceConnectionType = parsedConnType;
+                    SourceType parsedSourceType = SourceType.CRM;
+                    Enum.TryParse<SourceType>(sourceType.Value, out parsedSourceType);
+                    SourceConnectionType = parsedSourceType;
                 }
                 
                 XElement timeout = conn.Element(Constants.XML_Timeout);
@@ -319,7 +319,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         }
 
         /// <summary>
-        /// Gets CRM Coorganization Service
+        /// Gets the CRM Organization Service
         /// </summary>
         /// <returns></returns>
         public IOrganizationService GetOrganizationService()

@@ -153,20 +153,20 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
 
                 // Items are cleared only when at least one solution comes back. An empty result
                 // leaves the previous list on screen.
-                DataCollection<Entity> _solutions = CrmSolutionsHelper.GetUnmanagedSolutions(SourceConnection.GetOrganizationService());
+                DataCollection<Entity> solutions = CrmSolutionsHelper.GetUnmanagedSolutions(SourceConnection.GetOrganizationService());
 
-                if (_solutions.Count > 0)
+                if (solutions.Count > 0)
                 {
                     lvSolutions.Items.Clear();
 
-                    foreach (Entity _solution in _solutions)
+                    foreach (Entity solution in solutions)
                     {
                         // The list text is "FriendlyName (Version)". The casts throw if either
                         // attribute is missing from the returned Entity.
-                        string text = string.Format("{0} ({1})", (string)_solution[Constants.Solution_FriendlyName], (string)_solution[Constants.Solution_Version]);
+                        string text = string.Format("{0} ({1})", (string)solution[Constants.Solution_FriendlyName], (string)solution[Constants.Solution_Version]);
 
                         ListViewItem item = new ListViewItem(text);
-                        item.Tag = _solution;
+                        item.Tag = solution;
                         lvSolutions.Items.Add(item);
                     }
                 }
@@ -746,7 +746,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
             // Index 2 is "Publish all after all Solutions Imported". forcePublishAll is set only
             // by the "Publish All Customizations" operation, which publishes whatever publish
             // option is selected.
-            if (cbPublishOptions.SelectedIndex == 2 //View option
+            if (cbPublishOptions.SelectedIndex == 2
                 || forcePublishAll)
             {
                 btStart.Enabled = false;
@@ -1076,11 +1076,11 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     return;
                 }
 
-                string SolutionToExport = (string)Parameters.Solutions[i][Constants.Solution_FriendlyName];
+                string solutionName = (string)Parameters.Solutions[i][Constants.Solution_FriendlyName];
                 // progressBar.Maximum is read from the worker thread. It is the value set in
                 // ExportSolutions before RunWorkerAsync, so for 4 solutions the text reads "(1/4)"
                 // to "(4/4)".
-                ExecutionMessage Result = new ExecutionMessage(string.Format("Exporting Solution {0} ({1}/{2})", SolutionToExport, i + 1, progressBar.Maximum));
+                ExecutionMessage Result = new ExecutionMessage(string.Format("Exporting Solution {0} ({1}/{2})", solutionName, i + 1, progressBar.Maximum));
                 worker.ReportProgress((i), Result);
 
                 // Managed Export
@@ -1104,7 +1104,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI
                     }
                 }
 
-                Result.Text = string.Format("Exporting Solution {0} ({1}/{2}) : {3}", SolutionToExport, i + 1, progressBar.Maximum, Result.Text);
+                Result.Text = string.Format("Exporting Solution {0} ({1}/{2}) : {3}", solutionName, i + 1, progressBar.Maximum, Result.Text);
                 worker.ReportProgress((i + 1), Result);
             }
         }

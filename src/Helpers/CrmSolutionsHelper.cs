@@ -89,7 +89,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 
         public static ExecutionMessage ImportCrmSolution(Entity solution, ImportSettings settings, IOrganizationService service)
         {
-            String fileLocation = FindMachingSolutionFile(solution, settings.ExportLocation, settings.ImportTypeSetting);
+            String fileLocation = FindMatchingSolutionFile(solution, settings.ExportLocation, settings.ImportTypeSetting);
             if (String.IsNullOrEmpty(fileLocation))
             {
                 return new ExecutionMessage("Matching Solution was not found in folder " + settings.ExportLocation, MessageSeverity.Error);
@@ -162,7 +162,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
         #region Parameter Check
 
 
-        private static String FindMachingSolutionFile(Entity solution, String solutionsFolder, ImportType importType)
+        private static String FindMatchingSolutionFile(Entity solution, String solutionsFolder, ImportType importType)
         {
             var version = solution.Attributes[Constants.Solution_Version].ToString().Replace('.', '_');
             String solutionfilename;
