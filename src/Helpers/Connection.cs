@@ -331,7 +331,6 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 
                 try
                 {
-                    organizationService = null;
                     if (!ServerUrl.EndsWith("/"))
                         ServerUrl = ServerUrl + "/";
                     if (ConnectionMode == ConnectionType.CrmOnline)
@@ -365,7 +364,7 @@ namespace Crm.Utilities.SolutionsDeploymentTool.UI.Helpers
 
                         if (!String.IsNullOrEmpty(UserLogin))
                         {
-                            if (!String.IsNullOrEmpty(UserLogin) && !String.IsNullOrEmpty(UserDomain))
+                            if (!String.IsNullOrEmpty(UserDomain))
                             {
                                 credentials.Windows.ClientCredential =
                                     new NetworkCredential(UserLogin, UserPassword, UserDomain);
